@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.WindowsCE.Forms;
+using ToshibaG9SeriesTweak.Properties;
+
+namespace ToshibaG9SeriesTweak
+{
+    internal static class Program
+    {
+        [MTAThread]
+        static void Main()
+        {
+            // Runs the main form on the UI thread; the program ends when that form closes.
+            Application.Run(new frmToshibaG9SeriesTweak());
+        }
+    }
+}
