@@ -178,7 +178,7 @@ namespace ToshibaG9SeriesTweak
             this.btnYes.ClientSize = new Size(150, 60);
             // Yes sits one and a half button widths left of centre, so the three 150-wide buttons
             // with 2-pixel gaps span the middle: 240 - 225 - 2 = 13.
-            this.btnYes.Location = new System.Drawing.Point((this.ClientSize.Width / 2) - ((this.btnYes.Size.Width + (this.btnYes.Size.Width / 2))) - 2, this.lbInformation.Location.Y + this.lbInformation.Size.Height + 30);
+            this.btnYes.Location = new System.Drawing.Point((this.ClientSize.Width / 2) - (this.btnYes.Size.Width + (this.btnYes.Size.Width / 2)) - 2, this.lbInformation.Location.Y + this.lbInformation.Size.Height + 30);
 
             this.btnNo.Size = new Size(150, 60);
             // No and Cancel are each placed one button width plus 2 right of the button before
@@ -199,7 +199,7 @@ namespace ToshibaG9SeriesTweak
             this.lbInformation.Location = new System.Drawing.Point((this.ClientSize.Width / 2) - (this.lbInformation.Size.Width / 2), this.ClientSize.Height / 5);
 
             this.btnYes.ClientSize = new Size(150, 60);
-            this.btnYes.Location = new System.Drawing.Point((this.ClientSize.Width / 2) - ((this.btnYes.Size.Width + (this.btnYes.Size.Width / 2))) - 2, this.lbInformation.Location.Y + this.lbInformation.Size.Height + 30);
+            this.btnYes.Location = new System.Drawing.Point((this.ClientSize.Width / 2) - (this.btnYes.Size.Width + (this.btnYes.Size.Width / 2)) - 2, this.lbInformation.Location.Y + this.lbInformation.Size.Height + 30);
 
             this.btnNo.Size = new Size(150, 60);
             this.btnNo.Location = new System.Drawing.Point(this.btnYes.Location.X + this.btnNo.Size.Width + 2, this.lbInformation.Location.Y + this.lbInformation.Size.Height + 30);
