@@ -37,7 +37,7 @@ namespace ToshibaG9SeriesTweak.Properties {
         
         /// <summary>
         ///   Переопределяет свойство CurrentUICulture текущего потока для всех
-        ///   requests resource lookup, used by this strongly typed Resources class.
+        ///   обращений к ресурсам через этот класс ресурсов со строгой типизацией.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
