@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.WindowsCE.Forms;
-using ToshibaG9SeriesTweak.Properties;
 
 namespace ToshibaG9SeriesTweak
 {
